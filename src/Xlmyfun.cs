@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 namespace XlClass
 {
-    class Xlmyfun
+    public class Xlmyfun
     {
         #region UrlCode
         /// <summary>

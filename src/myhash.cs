@@ -6,7 +6,7 @@ using System.IO;
 
 namespace XlClass
 {
-    class MyHash
+    public class MyHash
     {
         /// <summary>
         /// Returns 32 uppercase hex characters. A missing file and a read failure both return an
