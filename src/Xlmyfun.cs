@@ -33,11 +33,12 @@ namespace XlClass
         public static string GetWebClient(string url, string encodingStr)
         {
             string htmlStr = "";
-            WebClient client = new WebClient();
-            Stream myStream = client.OpenRead(url);
-            StreamReader sr = new StreamReader(myStream, Encoding.GetEncoding(encodingStr));
-            htmlStr = sr.ReadToEnd();
-            myStream.Close();
+            using (WebClient client = new WebClient())
+            using (Stream myStream = client.OpenRead(url))
+            using (StreamReader sr = new StreamReader(myStream, Encoding.GetEncoding(encodingStr)))
+            {
+                htmlStr = sr.ReadToEnd();
+            }
             return htmlStr;
         }
         #endregion
