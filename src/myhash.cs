@@ -23,11 +23,11 @@ namespace XlClass
                 {
                     MD5CryptoServiceProvider get_md5 = new MD5CryptoServiceProvider();
                     byte[] hash_byte = get_md5.ComputeHash(get_file);
-                    string resule = System.BitConverter.ToString(hash_byte);
+                    string result = System.BitConverter.ToString(hash_byte);
 
                     // BitConverter separates each byte with a dash.
-                    resule = resule.Replace("-", "");
-                    return resule;
+                    result = result.Replace("-", "");
+                    return result;
                 }
             }
             catch (Exception)
