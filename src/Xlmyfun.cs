@@ -81,7 +81,7 @@ namespace XlClass
         {
             try
             {
-                int number = Convert.ToInt32(oText);
+                Convert.ToInt32(oText);
                 return true;
             }
             catch
@@ -120,7 +120,7 @@ namespace XlClass
                 {
                     if (isNumber)
                     {
-                        if (IsNumberic(mback[s].ToString()))
+                        if (IsNumberic(mback[s]))
                         {
                             // Every kept piece gets a trailing key, and RemoveStrChar strips the
                             // last one.
