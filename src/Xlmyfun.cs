@@ -57,13 +57,13 @@ namespace XlClass
             }
             else
             {
-                int seti = str.IndexOf(value);
-                if (seti == 0)
+                int index = str.IndexOf(value);
+                if (index == 0)
                 {
                     str = str.Substring(1);
                 }
-                seti = str.LastIndexOf(value);
-                if (seti == str.Length - 1)
+                index = str.LastIndexOf(value);
+                if (index == str.Length - 1)
                 {
                     str = str.Substring(0, str.Length - 1);
                 }
